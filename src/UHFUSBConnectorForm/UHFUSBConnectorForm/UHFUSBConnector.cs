@@ -262,7 +262,7 @@ namespace UHFUSBConnectorForm
             try
             {
                 int ret = 0;
-                Byte major = 0, minjor = 0;
+                Byte major = 0, minor = 0;
                 string verStr = "";
               
 
@@ -273,7 +273,7 @@ namespace UHFUSBConnectorForm
                     return false;
                 }
 
-                ret = Api.GetFirmwareVersion(ref major, ref minjor);
+                ret = Api.GetFirmwareVersion(ref major, ref minor);
                 if (ret != 0)
                 {
                     LogMessage("Can not connect with the reader!");
@@ -282,7 +282,7 @@ namespace UHFUSBConnectorForm
                 }
 
                 LogMessage("Connect the reader success!");
-                verStr = String.Format("The reader's firmware version is:V{0:d2}.{1:d2}", major, minjor);
+                verStr = String.Format("The reader's firmware version is:V{0:d2}.{1:d2}", major, minor);
                 LogMessage(verStr);
                 return true;
             }
