@@ -935,7 +935,7 @@ namespace UHFUSBConnectorForm
             try
             {
                 int ret = 0;
-                int Membank = 1, StartAddr = 6, TagCount = 2;
+                int Membank = 1, StartAddr = 6, WordCount = 2;
                 int i;
 
                 //Byte array size
@@ -946,8 +946,8 @@ namespace UHFUSBConnectorForm
 
                 Membank = 1;
                 StartAddr = 6;
-                TagCount = 2;
-                ret = Api.EpcRead((byte)Membank, (byte)StartAddr, (byte)TagCount, ref data);
+                WordCount = 2;
+                ret = Api.EpcRead((byte)Membank, (byte)StartAddr, (byte)WordCount, ref data);
 
                 if (ret != 0)
                 {
@@ -955,7 +955,7 @@ namespace UHFUSBConnectorForm
                 }
                 else
                 {
-                    for (i = 0; i < TagCount * 2; i++)
+                    for (i = 0; i < WordCount * 2; i++)
                     {
                         temp = string.Format("{0:X2}", data[i]);
                         res_num += temp;
@@ -982,7 +982,7 @@ namespace UHFUSBConnectorForm
             {
                 ushort[] Data = new ushort[16];
                 int cnt = 0;
-                byte Membank = 1, StartAddr = 6, TagCount = 2;//for 96bit
+                byte Membank = 1, StartAddr = 6, WordCount = 2;//for 96bit
 
                 LogMessage("tagToWrite: " + tagNumber);
                 int ret;
@@ -997,13 +997,13 @@ namespace UHFUSBConnectorForm
                     }
                 }
 
-                if (cnt != TagCount)
+                if (cnt != WordCount)
                 {
                     LogMessage("Please input data needed");
                     return false;
                 }
 
-                for (byte i = 0; i < TagCount; i++)
+                for (byte i = 0; i < WordCount; i++)
                 {
                     ret = Api.EpcWrite(Membank, (byte)(StartAddr + i), Data[i]);
                     int timesToTry = 0;
