@@ -263,7 +263,6 @@ namespace UHFUSBConnectorForm
             {
                 int ret = 0;
                 Byte major = 0, minor = 0;
-                string verStr = "";
               
 
                 ret = Api.OpenCommPort(_portName);
@@ -282,8 +281,7 @@ namespace UHFUSBConnectorForm
                 }
 
                 LogMessage("Connect the reader success!");
-                verStr = String.Format("The reader's firmware version is:V{0:d2}.{1:d2}", major, minor);
-                LogMessage(verStr);
+                LogMessage(String.Format("The reader's firmware version is:V{0:d2}.{1:d2}", major, minor));
                 return true;
             }
             catch (Exception ex)
@@ -935,19 +933,15 @@ namespace UHFUSBConnectorForm
             try
             {
                 int ret = 0;
-                int Membank = 1, StartAddr = 6, WordCount = 2;
+                byte Membank = 1, StartAddr = 6, WordCount = 2;
                 int i;
 
                 //Byte array size
                 byte[] data = new byte[16];
 
                 string res_num = "";
-                string temp = "";
 
-                Membank = 1;
-                StartAddr = 6;
-                WordCount = 2;
-                ret = Api.EpcRead((byte)Membank, (byte)StartAddr, (byte)WordCount, ref data);
+                ret = Api.EpcRead(Membank, StartAddr, WordCount, ref data);
 
                 if (ret != 0)
                 {
@@ -957,8 +951,7 @@ namespace UHFUSBConnectorForm
                 {
                     for (i = 0; i < WordCount * 2; i++)
                     {
-                        temp = string.Format("{0:X2}", data[i]);
-                        res_num += temp;
+                        res_num += string.Format("{0:X2}", data[i]);
                     }
                     LogMessage("Read success! " + res_num);
                     
@@ -986,8 +979,7 @@ namespace UHFUSBConnectorForm
 
                 LogMessage("tagToWrite: " + tagNumber);
                 int ret;
-                string numbertowrite1 = tagNumber;
-                string[] parts = numbertowrite1.Split(' ');
+                string[] parts = tagNumber.Split(' ');
                 foreach (string number in parts)
                 {
                     if (number != string.Empty)
