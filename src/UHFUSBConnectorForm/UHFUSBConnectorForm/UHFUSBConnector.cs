@@ -95,7 +95,7 @@ namespace UHFUSBConnectorForm
                 Api.CloseCommPort();
                 return true;
             }
-            catch (Exception ex)
+            catch
             {
                 _lastError = LastError.ETH_DISCONNECT;
                 _lastErrorString = GetStringFromLastError();
@@ -110,7 +110,7 @@ namespace UHFUSBConnectorForm
             {
                 return true;
             }
-            catch (Exception ex)
+            catch
             {
                 _lastError = LastError.RESTART;
                 _lastErrorString = GetStringFromLastError();
@@ -205,7 +205,7 @@ namespace UHFUSBConnectorForm
             {
                 throw new Exception();
             }
-            catch (Exception ex)
+            catch
             {
                 _lastError = LastError.SDK_INIT;
                 _lastErrorString = GetStringFromLastError();
@@ -221,7 +221,7 @@ namespace UHFUSBConnectorForm
             {
                 throw new Exception();
             }
-            catch (Exception ex)
+            catch
             {
                 _lastError = LastError.SDK_INIT;
                 _lastErrorString = GetStringFromLastError();
@@ -237,7 +237,7 @@ namespace UHFUSBConnectorForm
             {
                 throw new Exception();
             }
-            catch (Exception ex)
+            catch
             {
                 _lastError = LastError.SDK_INIT;
                 _lastErrorString = GetStringFromLastError();
@@ -284,7 +284,7 @@ namespace UHFUSBConnectorForm
                 LogMessage(String.Format("The reader's firmware version is:V{0:d2}.{1:d2}", major, minor));
                 return true;
             }
-            catch (Exception ex)
+            catch
             {
                 _lastError = LastError.SDK_INIT;
                 _lastErrorString = GetStringFromLastError();
